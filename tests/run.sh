@@ -1,6 +1,6 @@
 #!/usr/bin/env bash
 # Builds once, then pipes each case's input to the program and compares its whole output.
-cd "$(dirname "$0")/.." && dotnet build src -o out -v q > /dev/null || exit 1
+cd "$(dirname "$0")/.." && dotnet build src -o out -v q || exit 1
 pass=0 fail=0
 t() { # t NAME INPUT EXPECTED ARGS...
   local got; got=$(printf %s "$2" | out/RegExRun "${@:4}"; echo .)
